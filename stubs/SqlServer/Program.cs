@@ -49,7 +49,7 @@ void Serve(TcpClient client)
             {
                 0x12 => prelogin,
                 0x10 => LoginAck(),
-                _ => Run(Encoding.Unicode.GetString(data, BitConverter.ToInt32(data), data.Length - BitConverter.ToInt32(data))),
+                _ => Run(Encoding.Unicode.GetString(data[BitConverter.ToInt32(data)..])), // after ALL_HEADERS
             };
             for (int at = 0, n; ; at += n)
             {
@@ -61,7 +61,6 @@ void Serve(TcpClient client)
             }
         }
     }
-    catch (EndOfStreamException) { }
     catch (IOException) { }
 }
 
