@@ -1,10 +1,11 @@
 using System.Data;
 using System.Linq;
 using BLL;
+using DAL;
 using Xunit;
 
 // Run with the stand-in of stubs/SqlServer started on src/DAL/Clientes.sql and tests/rows.sql.
-// One class, so its tests never run in parallel: the browsing index is static.
+// One class, so its tests never run in parallel: one of them changes SQLHelper.ConnectionString.
 public class ClienteBLLTests
 {
     static readonly string[] Linhas = { "1 Ana ana@exemplo.pt", "2 Rui rui@exemplo.pt", "3 Eva eva@exemplo.pt" };
@@ -22,6 +23,15 @@ public class ClienteBLLTests
     public void GetListaClientesDevolveCadaClientePorOrdem()
     {
         Assert.Equal(Linhas, new ClienteBLL().getListaClientes().Select(Linha));
+        // Com uma só ligação no pool, a segunda chamada só a obtém se a primeira a fechou.
+        string cs = SQLHelper.ConnectionString;
+        SQLHelper.ConnectionString = cs + ";Max Pool Size=1;Connect Timeout=2";
+        try
+        {
+            new ClienteBLL().getListaClientes();
+            Assert.Equal(Linhas, new ClienteBLL().getListaClientes().Select(Linha));
+        }
+        finally { SQLHelper.ConnectionString = cs; }
     }
 
     [Fact]
@@ -36,5 +46,6 @@ public class ClienteBLLTests
         Assert.Equal(Linhas[2], Linha(bll.getUltimo()));
         Assert.Equal("0  ", Linha(bll.getProximo()));
         Assert.Equal(Linhas[1], Linha(bll.getAnterior()));
+        Assert.Equal("0  ", Linha(new ClienteBLL().getAnterior()));
     }
 }

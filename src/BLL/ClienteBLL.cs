@@ -17,9 +17,9 @@ namespace BLL
         DataTable dt;
 
         /// <summary>
-        /// Static, so one current-row index is shared by every ClienteBLL instance.
+        /// Index of the current row in this instance's dt.
         /// </summary>
-        static int i = 0;
+        int i = 0;
 
         // construtor
         public ClienteBLL()
@@ -56,8 +56,8 @@ namespace BLL
             try
             {
                 string sql = "Select * from Clientes";
-                dt = _dal.ExecuteDataReader(sql);
-
+                // Fechar o leitor fecha também a ligação.
+                using (dt = _dal.ExecuteDataReader(sql))
                 while (dt.Read())
                 {
                     Cliente c = new Cliente();
