@@ -48,24 +48,22 @@ namespace BLL
         public List<Cliente> getListaClientes()
         {
            
-            // This local hides the dt field, so reading the list never changes what navigation
-            // sees.
-            SqlDataReader dt;
+            SqlDataReader dr;
             List<Cliente> listaClientes = new List<Cliente>();
 
             try
             {
                 string sql = "Select * from Clientes";
                 // Fechar o leitor fecha também a ligação.
-                using (dt = _dal.ExecuteDataReader(sql))
-                while (dt.Read())
+                using (dr = _dal.ExecuteDataReader(sql))
+                while (dr.Read())
                 {
                     Cliente c = new Cliente();
                     // Reads columns by position: 0 must be an int, and 1 and 2 strings; GetString
                     // throws on a database null.
-                    c.ID = dt.GetInt32(0);
-                    c.Nome = dt.GetString(1);
-                    c.Email = dt.GetString(2);
+                    c.ID = dr.GetInt32(0);
+                    c.Nome = dr.GetString(1);
+                    c.Email = dr.GetString(2);
                    
                     listaClientes.Add(c);
                 }
