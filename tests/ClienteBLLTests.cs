@@ -22,13 +22,12 @@ public class ClienteBLLTests
     [Fact]
     public void GetListaClientesDevolveCadaClientePorOrdem()
     {
-        Assert.Equal(Linhas, new ClienteBLL().getListaClientes().Select(Linha));
         // Com uma só ligação no pool, a segunda chamada só a obtém se a primeira a fechou.
         string cs = SQLHelper.ConnectionString;
         SQLHelper.ConnectionString = cs + ";Max Pool Size=1;Connect Timeout=2";
         try
         {
-            new ClienteBLL().getListaClientes();
+            Assert.Equal(Linhas, new ClienteBLL().getListaClientes().Select(Linha));
             Assert.Equal(Linhas, new ClienteBLL().getListaClientes().Select(Linha));
         }
         finally { SQLHelper.ConnectionString = cs; }
